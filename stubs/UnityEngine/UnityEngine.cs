@@ -150,9 +150,11 @@ public static class Engine {
 			foreach (GameObject other in live) {
 				Collider2D mine = one.GetComponent<Collider2D> (), its = other.GetComponent<Collider2D> ();
 				Vector3 apart = one.transform.position + other.transform.position * -1;
-				if (one != other && mine != null && its != null && Math.Sqrt (apart.x * apart.x + apart.y * apart.y) < mine.radius + its.radius
-					&& touchingNow.Add ((mine, its)) && !touching.Contains ((mine, its))) {
-					Send (one, "OnTriggerEnter2D", its);
+				if (one != other && mine != null && its != null && Math.Sqrt (apart.x * apart.x + apart.y * apart.y) < mine.radius + its.radius) {
+					touchingNow.Add ((mine, its));
+					if (!touching.Contains ((mine, its))) {
+						Send (one, "OnTriggerEnter2D", its);
+					}
 				}
 			}
 		}
