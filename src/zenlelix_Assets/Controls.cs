@@ -41,8 +41,8 @@ public class Controls : MonoBehaviour {
 			HyperAmmo--;
 		}
 		if (Input.GetKey (KeyCode.Space) && ammo > 0 && FireBool) {
-			GameObject Bullet228Clone = Instantiate(Bullet228, Bulletspawner228.position, Bulletspawner228.rotation) as GameObject;
-			Destroy (Bullet228Clone, 15);
+			GameObject BulletClone = Instantiate(Bullet228, Bulletspawner228.position, Bulletspawner228.rotation) as GameObject;
+			Destroy (BulletClone, 15);
 			ammo = ammo - 1;
 			FireBool = false;
 		}

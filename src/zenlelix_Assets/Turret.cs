@@ -20,8 +20,8 @@ public class Turret : MonoBehaviour {
 	}
 
 	void Fire () {
-		GameObject Bullet228Clone = Instantiate(Bullet228, BulletTurretSpawner.position, BulletTurretSpawner.rotation) as GameObject;
-		Destroy (Bullet228Clone, 15);
+		GameObject BulletClone = Instantiate(Bullet228, BulletTurretSpawner.position, BulletTurretSpawner.rotation) as GameObject;
+		Destroy (BulletClone, 15);
 	}
 
 

@@ -32,16 +32,16 @@ public class Turret_different : MonoBehaviour {
 	
 	void Fire () {
 		if (BulletColor == 1) {
-			GameObject Bullet228Clone = Instantiate(Bullet228, BulletTurretSpawner.position, BulletTurretSpawner.rotation) as GameObject;
-			Destroy (Bullet228Clone, DestroyTime);
+			GameObject BulletClone = Instantiate(Bullet228, BulletTurretSpawner.position, BulletTurretSpawner.rotation) as GameObject;
+			Destroy (BulletClone, DestroyTime);
 			BulletColor = 2;
 		} else if (BulletColor == 2) {
-			GameObject Bullet228Clone = Instantiate(Bullet1337, BulletTurretSpawner.position, BulletTurretSpawner.rotation) as GameObject;
-			Destroy (Bullet228Clone, DestroyTime);
+			GameObject BulletClone = Instantiate(Bullet1337, BulletTurretSpawner.position, BulletTurretSpawner.rotation) as GameObject;
+			Destroy (BulletClone, DestroyTime);
 			BulletColor = 3;
 		} else if (BulletColor == 3) {
-			GameObject Bullet228Clone = Instantiate(Bullet1488, BulletTurretSpawner.position, BulletTurretSpawner.rotation) as GameObject;
-			Destroy (Bullet228Clone, DestroyTime);
+			GameObject BulletClone = Instantiate(Bullet1488, BulletTurretSpawner.position, BulletTurretSpawner.rotation) as GameObject;
+			Destroy (BulletClone, DestroyTime);
 			BulletColor = 1;
 		}
 	}
