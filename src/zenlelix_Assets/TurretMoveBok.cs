@@ -18,10 +18,10 @@ public class TurretMoveBok : MonoBehaviour {
 	IEnumerator TurretTimerMoving() {
 		Speed = - Speed;
 		yield return new WaitForSeconds (duration);
-		return228 ();
+		returnMoving ();
 	}
 
-	void return228() {
+	void returnMoving() {
 		StartCoroutine (TurretTimerMoving ());
 	}
 }

@@ -18,10 +18,10 @@ public class Turret_rotate : MonoBehaviour {
 	IEnumerator TurretTimerRotation() {
 		Speed = - Speed;
 		yield return new WaitForSeconds (duration);
-		return228 ();
+		returnRotation ();
 	}
 
-	void return228() {
+	void returnRotation() {
 		StartCoroutine (TurretTimerRotation ());
 	}
 }
